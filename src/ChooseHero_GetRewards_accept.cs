@@ -1,9 +1,6 @@
 using UnityEngine;
 using haxe.lang;
-using Reflect = haxe.lang.Reflect;
 using DynamicObject = haxe.lang.DynamicObject;
-using Runtime = haxe.lang.Runtime;
-using NotificationCenter = yy.NotificationCenter;
 
 [System.Serializable]
 public class ChooseHero_GetRewards_accept : MonoBehaviour {

@@ -368,7 +368,7 @@ public class CrossServerWar_Init : MonoBehaviour {
 				if (!(uid is string)) {
 					uid = RuntimeServices.Coerce(uid, typeof(string));
 				}
-				object playerInfo = CrossServerWar_Data_js.getSingleUserInfo((string)uid);
+				object playerInfo = getSingleUserInfo((string)uid);
 				if (!(playerInfo is haxe.lang.DynamicObject)) {
 					playerInfo = RuntimeServices.Coerce(playerInfo, typeof(haxe.lang.DynamicObject));
 				}
@@ -383,7 +383,7 @@ public class CrossServerWar_Init : MonoBehaviour {
 				if (!(uid is string)) {
 					uid = RuntimeServices.Coerce(uid, typeof(string));
 				}
-				object playerInfo = CrossServerWar_Data_js.getSingleUserInfo((string)uid);
+				object playerInfo = getSingleUserInfo((string)uid);
 				if (!(playerInfo is haxe.lang.DynamicObject)) {
 					playerInfo = RuntimeServices.Coerce(playerInfo, typeof(haxe.lang.DynamicObject));
 				}

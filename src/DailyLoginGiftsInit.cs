@@ -1,4 +1,5 @@
 using Boo.Lang.Runtime;
+using System;
 using System.Collections;
 using UnityEngine;
 

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+[System.Serializable]
+public class CrossServerWar_Click_Event : MonoBehaviour {
+	public string uid;
+}

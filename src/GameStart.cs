@@ -1,0 +1,3 @@
+public class GameStart {
+	public static bool GameFirstIn;
+}
