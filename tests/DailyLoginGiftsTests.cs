@@ -113,16 +113,6 @@ public class DailyLoginGiftsTests : SceneTest
     public void ShowOpensTheWindowAndHideRemovesTheBagAfterTheHideClip()
     {
         GameObject bag = new GameObject("Bag(Clone)");
-        Post("on_HxDailLoginGiftsShowClose", "Show", null);
-        Assert.Equal(1, ClickLayer.NowClickLayer);
-        Assert.True(window.animation.IsPlaying("Windows_Show"));
-
-        Post("on_HxDailLoginGiftsShowClose", "Hide", null);
-        Assert.Equal(0, ClickLayer.NowClickLayer);
-        Assert.True(window.animation.IsPlaying("Windows_Hide"));
-        Engine.Run(window.animation["Windows_Hide"].clip.length - Engine.Step);
-        Assert.True(bag != null);
-        Engine.Run(Engine.Step);
-        Assert.True(bag == null);
+        AssertShowAndHide("on_HxDailLoginGiftsShowClose", window.animation, bag);
     }
 }

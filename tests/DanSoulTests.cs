@@ -81,16 +81,6 @@ public class DanSoulTests : SceneTest
     [Fact]
     public void ShowOpensTheWindowAndHideDestroysItAfterTheDefaultClip()
     {
-        Post("on_HxDanSoulShowClose", "Show", null);
-        Assert.Equal(1, ClickLayer.NowClickLayer);
-        Assert.True(window.animation.IsPlaying("Windows_Show"));
-
-        Post("on_HxDanSoulShowClose", "Hide", null);
-        Assert.Equal(0, ClickLayer.NowClickLayer);
-        Assert.True(window.animation.IsPlaying("Windows_Hide"));
-        Engine.Run(window.animation.clip.length - Engine.Step);
-        Assert.True(window != null);
-        Engine.Run(Engine.Step);
-        Assert.True(window == null);
+        AssertShowAndHide("on_HxDanSoulShowClose", window.animation, window);
     }
 }

@@ -43,6 +43,21 @@ public abstract class SceneTest
 
     protected static T Get<T>(GameObject root, string path) where T : Component => root.transform.Find(path).GetComponent<T>();
 
+    /// <summary>Show raises the clicks to layer 1; Hide drops them to 0 and removes gone after the hide clip.</summary>
+    protected void AssertShowAndHide(string name, Animation animation, UnityEngine.Object gone)
+    {
+        Post(name, "Show", null);
+        Assert.Equal(1, ClickLayer.NowClickLayer);
+        Assert.True(animation.IsPlaying("Windows_Show"));
+        Post(name, "Hide", null);
+        Assert.Equal(0, ClickLayer.NowClickLayer);
+        Assert.True(animation.IsPlaying("Windows_Hide"));
+        Engine.Run(animation.clip.length - Engine.Step);
+        Assert.True(gone != null);
+        Engine.Run(Engine.Step);
+        Assert.True(gone == null);
+    }
+
     /// <summary>Checks a main_on_event: {EventType, EventNode, EventFrom, EventThingsName, EventParam}.</summary>
     protected static void AssertEvent(Notification e, string node, string from, string thingsName, object param)
     {
