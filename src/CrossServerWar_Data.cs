@@ -21,7 +21,7 @@ public class CrossServerWar_Data : MonoBehaviour {
 	/// The stage of a race code such as "A-04-02" as text; "" for an unknown code.
 	/// </summary>
 	public virtual string race_type ( string type ){
-		if (type == null || type.Length != 7 || (type[0] != 'A' && type[0] != 'G')) {
+		if (type == null || !(type.StartsWith("A") || type.StartsWith("G"))) {
 			return "";
 		}
 		switch (type.Substring(1)) {
