@@ -249,9 +249,9 @@ public class CrossServerWar_Init : MonoBehaviour {
 		}
 	}
 	public virtual void set_guess_tag() {
-		if (CrossServerWar_Data_js.isGuess) {
-			// get_userInfo_index returns -1 when the guessed id is not among the 32 entrants, and
-			// indexing AllPlayerItems32 with -1 throws.
+		// A guessed id that is not among the 32 entrants (get_userInfo_index gives -1) has no item
+		// to mark, so the tag is moved off-screen as when there is no guess.
+		if (CrossServerWar_Data_js.isGuess && get_userInfo_index(CrossServerWar_Data_js.GuessIdByMyself) >= 0) {
 			int index = get_userInfo_index(CrossServerWar_Data_js.GuessIdByMyself);
 			Transform guessed = AllPlayerItems32[index] as Transform;
 			// Entrants 0 to 15 sit in the left column and 16 to 31 in the right. A right-column
@@ -291,9 +291,13 @@ public class CrossServerWar_Init : MonoBehaviour {
 		textMesh.text = str;
 	}
 	/// <summary>
-	/// Returns the entrant's slot, from 0 to 31, in final32Info, or -1 when the id is absent.
+	/// Returns the entrant's slot, from 0 to 31, in final32Info, or -1 when the id is absent or
+	/// final32Info is not loaded yet.
 	/// </summary>
 	private int get_userInfo_index(string id) {
+		if (RuntimeServices.EqualityOperator(CrossServerWar_Data_js.final32Info, null)) {
+			return -1;
+		}
 		for (int i = 0; i < 32; i++) {
 			object final32 = CrossServerWar_Data_js.final32Info;
 			if (!(final32 is Array)) {

@@ -151,6 +151,12 @@ public class CrossServerWarTests : SceneTest
         Vector3 item = GameObject.Find("playerItem20").transform.position;
         Assert.Equal((item.x + 0.5f, item.y - 0.1f, item.z), (war.isGuessTag_T.position.x, war.isGuessTag_T.position.y, war.isGuessTag_T.position.z));
         Assert.Equal(0.265f, war.isGuessTag_T.localRotation.z);
+
+        Init("G-00-32", 0, "unapply", "u99");
+        Assert.Equal(-100, war.isGuessTag_T.position.x);
+        data.final32Info = null;
+        Init("G-00-32", 0, "unapply", "u20");
+        Assert.Equal(-100, war.isGuessTag_T.position.x);
     }
 
     [Fact]
