@@ -532,8 +532,10 @@ public class AndroidMsgReceiver : MonoBehaviour {
 			else {
 				SignInOut_State_Machine.STATE_MACHINE = SignInOut_State_Machine.CHANGE_ACCOUNT_STATE;
 				NotificationCenter.DefaultCenter().PostNotification(((UnityEngine.Object) (this)), @"set_all_to_no_login", default(object));
-				// Unlike the other callbacks, this line does not test GameStart_p for null.
-				GameStart_p.hide_loading();
+				null_check();
+				if (GameStart_p) {
+					GameStart_p.hide_loading();
+				}
 			}
 		}
 	}

@@ -129,17 +129,19 @@ public class PlatformSdkTests : SceneTest, IDisposable
     }
 
     [Fact]
-    public void SwitchAccountInServerSelectResetsTheLoginAndHidesTheLoader()
+    public void SwitchAccountOutsideTheMainSceneResetsTheLoginAndHidesTheLoader()
     {
-        receiver.anroid_91_U3dNdInitSDK("Done");
-        Logic.Got.Clear();
+        Game_Scence_Info.GameNowScence = Game_Scence_Info.LoadingScenceNum;
+        receiver.anroid_91_U3dNdSwitchAccount("1|x");
+        Assert.Equal(new[] { "set_all_to_no_login" }, Logic.Things);
 
+        Game_Scence_Info.GameNowScence = Game_Scence_Info.ServerSelectScenceNum;
         receiver.anroid_91_U3dNdSwitchAccount("1|x");
 
         Assert.Equal(SignInOut_State_Machine.CHANGE_ACCOUNT_STATE, SignInOut_State_Machine.STATE_MACHINE);
         Assert.False(GameStart.GameFirstIn);
-        Assert.Equal("set_all_to_no_login", Logic.Things[0]);
-        AssertLoaderHidden(Logic.Got[1]);
+        Assert.Equal("set_all_to_no_login", Logic.Things[1]);
+        AssertLoaderHidden(Logic.Got[2]);
     }
 
     [Fact]
