@@ -215,9 +215,8 @@ public class CrossServerWar_HeroInfo_Check_ShowHide : UnityEngine.MonoBehaviour
     private IEnumerator distroyMyself()
     {
         animation.Play("Battle_Array_Hero_Info_Page_Hide");
-        // Waits the length of the current clip, here the hide clip just started, so the object is
-        // destroyed only after it finishes.
-        yield return new WaitForSeconds(animation.clip.length);
+        // Waits the length of the hide clip, so the object is destroyed only after it finishes.
+        yield return new WaitForSeconds(animation["Battle_Array_Hero_Info_Page_Hide"].clip.length);
         ClickLayer.NowClickLayer = currentClickLayer;
         // Destroys the whole panel object, which also ends this coroutine after the last line.
         GameObject.DestroyImmediate(this.gameObject);

@@ -16,9 +16,7 @@ public class DanSoul_ShowCloseWin  : MonoBehaviour {
 		else if (RuntimeServices.EqualityOperator(thingsName, "Hide")) {
 			ClickLayer.NowClickLayer = 0;
 			gameObject.animation.Play("Windows_Hide");
-			// The wait uses the default clip's length, not "Windows_Hide" by name. This only
-			// matches if the default clip is the hide animation.
-			yield return new WaitForSeconds(gameObject.animation.clip.length);
+			yield return new WaitForSeconds(gameObject.animation["Windows_Hide"].clip.length);
 			Destroy(gameObject);
 		}
 	}
