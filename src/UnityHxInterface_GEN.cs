@@ -17,19 +17,14 @@ public class ActivityTurn_Thing_Cut : MonoBehaviour {
 	private bool isTurnLast=false;
 	public virtual void HxTattooTurn_Create_all_tattoo () {
 		this.AllTableturn = new System.Collections.ArrayList();
-		{
-			int _g = 0;
-			while (_g < 33) {
-				int a_i = _g++;
-				String a_Name = Boo.Lang.Runtime.RuntimeServices.op_Addition("ActivityTurn_common", a_i);
-				// Each slot must be a direct child named "ActivityTurn_common" followed by its
-				// index, 0 to 32. A missing child makes Find return null and this line throws, so
-				// the list index always equals the slot number.
-				Transform a_Sprit = ((Transform) (this.transform.Find(a_Name).transform));
-				this.AllTableturn.Add(a_Sprit);
-			}
+		for (int i = 0; i < 33; i++) {
+			String slotName = Boo.Lang.Runtime.RuntimeServices.op_Addition("ActivityTurn_common", i);
+			// Each slot must be a direct child named "ActivityTurn_common" followed by its
+			// index, 0 to 32. A missing child makes Find return null and this line throws, so
+			// the list index always equals the slot number.
+			Transform slot = this.transform.Find(slotName).transform;
+			this.AllTableturn.Add(slot);
 		}
-		;
 	}
 	/// <summary>
 	/// The slot list is built here so that the init, spin and select methods can index it as soon
@@ -43,13 +38,13 @@ public class ActivityTurn_Thing_Cut : MonoBehaviour {
 	/// Fills slot num from a record with Num, Map.X/Map.Y, SampleId and Index. The click handler on
 	/// the slot's button keeps SampleId and Index for reporting later.
 	/// </summary>
-	public virtual void HxTableTurnInit (int num, DynamicObject _v) {
+	public virtual void HxTableTurnInit (int num, DynamicObject slotInfo) {
 		Transform tableturn_p = ((Transform) (this.AllTableturn[num]));
-		Transform btn_p = ((Transform) (tableturn_p.FindChild(@"ActivityTurn_common_btn")));
+		Transform btn_p = tableturn_p.FindChild(@"ActivityTurn_common_btn");
 		ActivityTurn_click_good good_p = ((ActivityTurn_click_good) (btn_p.GetComponent(@"ActivityTurn_click_good")));
-		Transform text_p = ((Transform) (tableturn_p.FindChild(@"Num_Text")));
+		Transform text_p = tableturn_p.FindChild(@"Num_Text");
 		TextMesh text_script = ((TextMesh) (text_p.GetComponent(@"TextMesh")));
-		int text_num = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Reflect.field(_v, @"Num"));
+		int text_num = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Reflect.field(slotInfo, @"Num"));
 		// A count is shown only for stacks above one. For example, Num 3 shows "x3", while Num 1
 		// or 0 shows nothing.
 		if (text_num > 1) {
@@ -59,15 +54,15 @@ public class ActivityTurn_Thing_Cut : MonoBehaviour {
 			text_script.text = String.Empty;
 		}
 		The_2D_Tile_Sprite_MeshUV tile_sprite = ((The_2D_Tile_Sprite_MeshUV) (btn_p.GetComponent(@"The_2D_Tile_Sprite_MeshUV")));
-		tile_sprite.SpriteX = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Reflect.field(Reflect.field(_v, @"Map"), @"X"));
-		tile_sprite.SpriteY = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Reflect.field(Reflect.field(_v, @"Map"), @"Y"));
+		tile_sprite.SpriteX = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Reflect.field(Reflect.field(slotInfo, @"Map"), @"X"));
+		tile_sprite.SpriteY = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Reflect.field(Reflect.field(slotInfo, @"Map"), @"Y"));
 		tile_sprite.set_mesh_uv();
-		object sample_id = Reflect.field(_v, @"SampleId");
+		object sample_id = Reflect.field(slotInfo, @"SampleId");
 		// SampleId may arrive as a number, so it is coerced to a string before the cast.
 		if (!(sample_id is String)) {
 			sample_id = Boo.Lang.Runtime.RuntimeServices.Coerce(sample_id, typeof(String));
 		}
-		good_p.set_Prop_param(((String) (sample_id)), Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Reflect.field(_v, @"Index")));
+		good_p.set_Prop_param(((String) (sample_id)), Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Reflect.field(slotInfo, @"Index")));
 	}
 	
 	/// <summary>
@@ -87,16 +82,16 @@ public class ActivityTurn_Thing_Cut : MonoBehaviour {
 		tween.TweenPosition(pos);
 		// The wait of 0.8 s is longer than the 0.5 s tween, so the frame is hidden and TurnEnd is
 		// sent only after the move has finished.
-		yield return new WaitForSeconds((float)0.8);
-		Vector3 _g = this.TableTurn_move_frame.position;
+		yield return new WaitForSeconds(0.8f);
+		Vector3 framePos = this.TableTurn_move_frame.position;
 		// A y of -40 moves the frame out of view without destroying it, so it can be used for the
 		// next win.
-		_g.@y = (-40);
-		this.TableTurn_move_frame.position = _g;
+		framePos.y = -40;
+		this.TableTurn_move_frame.position = framePos;
 		this.sendHxTattooData();
-		Vector3 _g1 = this.turn_now.position;
-		_g1.@y = (-20);
-		this.turn_now.position = _g1;
+		Vector3 turnNowPos = this.turn_now.position;
+		turnNowPos.y = -20;
+		this.turn_now.position = turnNowPos;
 	}
 	
 	/// <summary>
@@ -108,10 +103,10 @@ public class ActivityTurn_Thing_Cut : MonoBehaviour {
 		this.isTurnLast = false;
 		this.time_s = 0;
 		Transform tableturn_p = ((Transform) (this.AllTableturn[num]));
-		The_2D_Tile_Sprite_MeshUV uv_script_temp = ((The_2D_Tile_Sprite_MeshUV) (tableturn_p.FindChild(@"ActivityTurn_common_btn").GetComponent(@"The_2D_Tile_Sprite_MeshUV")));
+		The_2D_Tile_Sprite_MeshUV slotSprite = ((The_2D_Tile_Sprite_MeshUV) (tableturn_p.FindChild(@"ActivityTurn_common_btn").GetComponent(@"The_2D_Tile_Sprite_MeshUV")));
 		this.setFinalPosition(num);
-		yield return new WaitForSeconds((float)1);
-		this.StartCoroutine_Auto(this.Hxmove_postion(tableturn_p.position, ((int) (uv_script_temp.SpriteX)), ((int) (uv_script_temp.SpriteY))));
+		yield return new WaitForSeconds(1);
+		this.StartCoroutine_Auto(this.Hxmove_postion(tableturn_p.position, ((int) (slotSprite.SpriteX)), ((int) (slotSprite.SpriteY))));
 	}
 	
 	/// <summary>
@@ -121,7 +116,7 @@ public class ActivityTurn_Thing_Cut : MonoBehaviour {
 	public virtual IEnumerator HxTattooGetTwo (int num) {
 		this.isTurnLast = false;
 		this.setFinalPosition(0);
-		yield return new WaitForSeconds((float)2);
+		yield return new WaitForSeconds(2);
 		this.time_s = 0;
 		this.select_start = true;
 		this.trunType = @"One";
@@ -132,21 +127,18 @@ public class ActivityTurn_Thing_Cut : MonoBehaviour {
 	/// other type does nothing.
 	/// </summary>
 	public virtual void HxTattooGetData (String typed, int index) {
-		global::System.String tmp = typed;
-		bool tmp1 = tmp==@"One";
-		if (tmp1) {
+		if (typed == @"One") {
 			this.StartCoroutine_Auto(this.HxTattooGet(index));
 		}
 		else {
-			bool tmp2 = tmp==@"Many";
-			if (tmp2) {
+			if (typed == @"Many") {
 				this.select_start = false;
 				this.isTurnLast = false;
 				this.time_s = 0;
 				this.sendHxTattooData();
-				Vector3 _g = this.turn_now.position;
-				_g.@y = (-20);
-				this.turn_now.position = _g;
+				Vector3 turnNowPos = this.turn_now.position;
+				turnNowPos.y = -20;
+				this.turn_now.position = turnNowPos;
 			}
 		}
 	}
@@ -166,17 +158,10 @@ public class ActivityTurn_Thing_Cut : MonoBehaviour {
 	/// method indexes it again.
 	/// </summary>
 	public virtual void Deleate_AllTableturn () {
-		Transform a_Sprite = null;
-		{
-			int _g = 0;
-			int _g1 = AllTableturn.Count;
-			while (_g < _g1) {
-				int i = _g++;
-				a_Sprite = ((Transform) (this.AllTableturn[i]));
-				UnityEngine.Object.DestroyImmediate(a_Sprite.gameObject);
-			}
+		for (int i = 0; i < AllTableturn.Count; i++) {
+			Transform slot = ((Transform) (this.AllTableturn[i]));
+			UnityEngine.Object.DestroyImmediate(slot.gameObject);
 		}
-		;
 		this.AllTableturn.Clear();
 	}
 	
@@ -186,8 +171,7 @@ public class ActivityTurn_Thing_Cut : MonoBehaviour {
 	/// </summary>
 	public virtual void set_turn () {
 		this.turnNum++;
-		int i = 0;
-		i = this.turnNum / 33;
+		int i = this.turnNum / 33;
 		int l = 0;
 		if (this.turnNum > (33 * i)) {
 			if (i > 0) {
@@ -197,7 +181,6 @@ public class ActivityTurn_Thing_Cut : MonoBehaviour {
 				l = turnNum;
 			}
 		}
-		;
 		Transform turn_p = ((Transform) (this.AllTableturn[l]));
 		Vector3 winpos_p = (turn_p.position - new Vector3(0.122786f, 0.104459f, -4));
 		this.Table_turn_select.position = winpos_p;
@@ -216,8 +199,8 @@ public class ActivityTurn_Thing_Cut : MonoBehaviour {
 		Reflect.setField(data_msg, @"EventNode", @"TurnTable");
 		Reflect.setField(data_msg, @"EventFrom", @"UITurnTable");
 		Reflect.setField(data_msg, @"EventThingsName", @"TurnEnd");
-		Reflect.setField(data_msg, @"EventParam", default(object));
-		NotificationCenter.DefaultCenter().PostNotification(((UnityEngine.Object) (this)), @"main_on_event", ((DynamicObject) (data_msg)));
+		Reflect.setField(data_msg, @"EventParam", null);
+		NotificationCenter.DefaultCenter().PostNotification(this, @"main_on_event", data_msg);
 	}
 	
 	/// <summary>
@@ -239,7 +222,6 @@ public class ActivityTurn_Thing_Cut : MonoBehaviour {
 						this.set_turn();
 					}
 				}
-				;
 				// At tick 100 the fast phase hands over to the slow phase, and the counter
 				// restarts from zero.
 				if (this.time_s == 100) {
@@ -279,15 +261,14 @@ public class ActivityTurn_click_good : MonoBehaviour {
 	
 	public virtual void on_release () {
 		// An Index of -1 marks a slot that does not report clicks.
-		bool tmp = !(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Reflect.field(this.p, @"Index"), -1));
-		if (tmp) {
+		if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Reflect.field(this.p, @"Index"), -1)) {
 			DynamicObject data_msg = new DynamicObject();
 			Reflect.setField(data_msg, @"EventType", @"click");
 			Reflect.setField(data_msg, @"EventNode", @"TurnTable");
 			Reflect.setField(data_msg, @"EventFrom", @"UITurnTable");
 			Reflect.setField(data_msg, @"EventThingsName", @"GoodsClick");
-			Reflect.setField(data_msg, @"EventParam", ((DynamicObject) (this.p)));
-			NotificationCenter.DefaultCenter().PostNotification(((UnityEngine.Object) (this)), @"main_on_event", ((DynamicObject) (data_msg)));
+			Reflect.setField(data_msg, @"EventParam", this.p);
+			NotificationCenter.DefaultCenter().PostNotification(this, @"main_on_event", data_msg);
 		}
 	}
 	
@@ -303,8 +284,8 @@ public class ActivityTurn_get_Hide : MonoBehaviour {
 		Reflect.setField(data_msg, @"EventNode", @"TurnTable");
 		Reflect.setField(data_msg, @"EventFrom", @"UIGoodGet");
 		Reflect.setField(data_msg, @"EventThingsName", @"Hide");
-		Reflect.setField(data_msg, @"EventParam", default(object));
-		NotificationCenter.DefaultCenter().PostNotification(((UnityEngine.Object) (this)), @"main_on_event", ((DynamicObject) (data_msg)));
+		Reflect.setField(data_msg, @"EventParam", null);
+		NotificationCenter.DefaultCenter().PostNotification(this, @"main_on_event", data_msg);
 	}
 	
 	public virtual void Main () {
@@ -319,8 +300,8 @@ public class ActivityTurn_now_Button_Down_RT : MonoBehaviour {
 		Reflect.setField(data_msg, @"EventNode", @"TurnTable");
 		Reflect.setField(data_msg, @"EventFrom", @"UITurnTable");
 		Reflect.setField(data_msg, @"EventThingsName", @"TurnNow");
-		Reflect.setField(data_msg, @"EventParam", default(object));
-		NotificationCenter.DefaultCenter().PostNotification(((UnityEngine.Object) (this)), @"main_on_event", ((DynamicObject) (data_msg)));
+		Reflect.setField(data_msg, @"EventParam", null);
+		NotificationCenter.DefaultCenter().PostNotification(this, @"main_on_event", data_msg);
 	}
 	
 	public virtual void Main () {
@@ -342,24 +323,19 @@ public class ActivityTurn_time_Down_RT : MonoBehaviour {
 	public virtual void Awake () {
 		this.tattoo_btn = ((ActivityTurn_Button_Down_RT) (this.Tattoo_turn_tattoo_button_T.GetComponent(@"ActivityTurn_Button_Down_RT")));
 		this.Tattoo_turn_accept_p = ((ActivityTurn_Init) (this.Tattoo_turn_T.GetComponent(@"ActivityTurn_Init")));
-		int tmp = this.time;
-		bool tmp1 = tmp==5;
-		if (tmp1) {
+		if (this.time == 5) {
 			t = 0;
 		}
 		else {
-			bool tmp2 = tmp==10;
-			if (tmp2) {
+			if (this.time == 10) {
 				t = 1;
 			}
 			else {
-				bool tmp3 = tmp==50;
-				if (tmp3) {
+				if (this.time == 50) {
 					t = 2;
 				}
 			}
 		}
-		;
 	}
 	
 	/// <summary>
@@ -368,32 +344,27 @@ public class ActivityTurn_time_Down_RT : MonoBehaviour {
 	/// tattoo_btn.time falls back to 1.
 	/// </summary>
 	public virtual void on_release () {
-		{
-			int _g = 0;
-			while (_g < 3) {
-				int i = _g++;
-				if (i == t) {
-					if (((Component) (Tattoo_turn_accept_p.select_s[i])).transform.localPosition.@y == 0) {
-						this.tattoo_btn.time = 1;
-						Vector3 _g1 = ((Component) (Tattoo_turn_accept_p.select_s[i])).transform.localPosition;
-						_g1.@y = (-20);
-						((Component) (Tattoo_turn_accept_p.select_s[i])).transform.localPosition = _g1;
-					}
-					else {
-						this.tattoo_btn.time = this.time;
-						Vector3 _g2 = ((Component) (Tattoo_turn_accept_p.select_s[i])).transform.localPosition;
-						_g2.@y = 0;
-						((Component) (Tattoo_turn_accept_p.select_s[i])).transform.localPosition = _g2;
-					}
+		for (int i = 0; i < 3; i++) {
+			if (i == t) {
+				if (Tattoo_turn_accept_p.select_s[i].localPosition.y == 0) {
+					this.tattoo_btn.time = 1;
+					Vector3 markPos = Tattoo_turn_accept_p.select_s[i].localPosition;
+					markPos.y = -20;
+					Tattoo_turn_accept_p.select_s[i].localPosition = markPos;
 				}
 				else {
-					Vector3 _g3 = ((Component) (Tattoo_turn_accept_p.select_s[i])).transform.localPosition;
-					_g3.@y = (-20);
-					((Component) (Tattoo_turn_accept_p.select_s[i])).transform.localPosition = _g3;
+					this.tattoo_btn.time = this.time;
+					Vector3 markPos = Tattoo_turn_accept_p.select_s[i].localPosition;
+					markPos.y = 0;
+					Tattoo_turn_accept_p.select_s[i].localPosition = markPos;
 				}
 			}
+			else {
+				Vector3 markPos = Tattoo_turn_accept_p.select_s[i].localPosition;
+				markPos.y = -20;
+				Tattoo_turn_accept_p.select_s[i].localPosition = markPos;
+			}
 		}
-		;
 	}
 	
 	public virtual void Main () {
@@ -415,40 +386,35 @@ public class ActivityTurn_tip_move : MonoBehaviour {
 }
 [System.Serializable]
 public class AndroidMsgReceiver : MonoBehaviour {
-	SignInOut_State_Machine GameStart_p = null;
+	SignInOut_State_Machine SignInOut_p = null;
 	Android_Ask_Quit_Page_Show Android_Ask_p = null;
 	public virtual void Awake () {
 		this.Android_Ask_p = ((Android_Ask_Quit_Page_Show) (this.gameObject.GetComponent(@"Android_Ask_Quit_Page_Show")));
 	}
 	
 	/// <summary>
-	/// GameStart_p is looked up lazily, and only in the server-select scene. In any other scene it
+	/// SignInOut_p is looked up lazily, and only in the server-select scene. In any other scene it
 	/// can stay null, which is why callers test it before use.
 	/// </summary>
 	public virtual void null_check () {
-		bool tmp = Game_Scence_Info.GameNowScence == Game_Scence_Info.ServerSelectScenceNum;
-		if (tmp) {
-			bool tmp1 = ((UnityEngine.Object) (this.GameStart_p)) == default(UnityEngine.Object);
-			if (tmp1) {
-				this.GameStart_p = ((SignInOut_State_Machine) (UnityEngine.GameObject.Find(@"GUI").GetComponent(@"SignInOut_State_Machine")));
+		if (Game_Scence_Info.GameNowScence == Game_Scence_Info.ServerSelectScenceNum) {
+			if (this.SignInOut_p == null) {
+				this.SignInOut_p = ((SignInOut_State_Machine) (UnityEngine.GameObject.Find(@"GUI").GetComponent(@"SignInOut_State_Machine")));
 			}
 		}
-		;
 	}
 	
 	public virtual void anroid_91_U3dNdInitSDK (String _result) {
-		global::System.String tmp = _result;
-		bool tmp1 = tmp==@"Done";
-		if (tmp1) {
+		if (_result == @"Done") {
 			null_check();
-			if (GameStart_p) {
-				GameStart_p.hide_loading();
+			if (SignInOut_p) {
+				SignInOut_p.hide_loading();
 			}
 			Bonjour.login();
 			Bonjour.U3dNdSwitchAccount();
 		}
 		else {
-			NotificationCenter.DefaultCenter().PostNotification(((UnityEngine.Object) (this)), @"system_tip_show_text", Boo.Lang.Runtime.RuntimeServices.op_Addition("<s:0.042><c:ffff00>", "UC平台初始化失败"));
+			NotificationCenter.DefaultCenter().PostNotification(this, @"system_tip_show_text", Boo.Lang.Runtime.RuntimeServices.op_Addition("<s:0.042><c:ffff00>", "UC平台初始化失败"));
 		}
 	}
 	
@@ -458,18 +424,15 @@ public class AndroidMsgReceiver : MonoBehaviour {
 	/// </summary>
 	public virtual void anroid_91_U3dNdLogin (String _result) {
 		String[] split = new String[]{@"|"};
-		String[] tmp3 = _result.Split(split, global::System.StringSplitOptions.None);
+		String[] tokens = _result.Split(split, global::System.StringSplitOptions.None);
 		null_check();
-		global::System.String tmp = tmp3[0];
-		bool tmp1 = tmp==@"false";
-		bool tmp2 = tmp==@"true";
-		if (tmp1) {
+		if (tokens[0] == @"false") {
 			ClickLayer.NowClickLayer = 1;
-			if (GameStart_p) {
-				GameStart_p.hide_loading();
+			if (SignInOut_p) {
+				SignInOut_p.hide_loading();
 			}
 		}
-		else if (tmp2) {
+		else if (tokens[0] == @"true") {
 			StartCoroutine_Auto(this.get_uc_id(Bonjour.getPlayerID(), Bonjour.Get_testflag()));
 		}
 	}
@@ -483,8 +446,8 @@ public class AndroidMsgReceiver : MonoBehaviour {
 		Reflect.setField(data_msg, @"EventNode", @"Loding_Send");
 		Reflect.setField(data_msg, @"EventFrom", @"UIChargeLoading");
 		Reflect.setField(data_msg, @"EventThingsName", @"Hide");
-		Reflect.setField(data_msg, @"EventParam", default(object));
-		NotificationCenter.DefaultCenter().PostNotification(((UnityEngine.Object) (this)), @"main_on_event", ((DynamicObject) (data_msg)));
+		Reflect.setField(data_msg, @"EventParam", null);
+		NotificationCenter.DefaultCenter().PostNotification(this, @"main_on_event", data_msg);
 	}
 	
 	public virtual void kNdCPBuyResultNotification (String _data) {
@@ -500,41 +463,39 @@ public class AndroidMsgReceiver : MonoBehaviour {
 		null_check();
 		if (Bonjour.Get_community_f()) {
 			Bonjour.Set_community_f(false);
-			if (GameStart_p) {
-				GameStart_p.hide_loading();
+			if (SignInOut_p) {
+				SignInOut_p.hide_loading();
 			}
 		}
-		if (GameStart_p) {
-			GameStart_p.hide_loading();
+		if (SignInOut_p) {
+			SignInOut_p.hide_loading();
 		}
 	}
 	
 	public virtual void anroid_91_U3dNdSwitchAccount (String _data) {
 		String[] split = new String[]{@"|"};
-		String[] split_1_result = _data.Split(split, global::System.StringSplitOptions.None);
+		String[] tokens = _data.Split(split, global::System.StringSplitOptions.None);
 		// Only a first token of "1" switches accounts. In the main scene the game reloads through
 		// the loading scene with a disconnect. In other scenes it only resets login state.
-		global::System.String tmp = split_1_result[0];
-		bool tmp1 = tmp==@"1";
-		if (tmp1) {
+		if (tokens[0] == @"1") {
 			if (Bonjour.Get_switchaccount()) {
 				Bonjour.Set_switchaccount(false);
 			}
 			if (Game_Scence_Info.is_in_main_scence()) {
-				DynamicObject egg = new DynamicObject();
-				Reflect.setField(egg, @"NextScene", Game_Scence_Info.LoadingScenceNum);
+				DynamicObject sceneParam = new DynamicObject();
+				Reflect.setField(sceneParam, @"NextScene", Game_Scence_Info.LoadingScenceNum);
 				SignInOut_State_Machine.STATE_MACHINE = SignInOut_State_Machine.CHANGE_ACCOUNT_STATE;
-				NotificationCenter.DefaultCenter().PostNotification(((UnityEngine.Object) (this)), @"set_all_to_no_login", default(object));
-				Reflect.setField(egg, @"IfDisconnect", true);
+				NotificationCenter.DefaultCenter().PostNotification(this, @"set_all_to_no_login", null);
+				Reflect.setField(sceneParam, @"IfDisconnect", true);
 				GameStart.GameFirstIn = true;
-				NotificationCenter.DefaultCenter().PostNotification(((UnityEngine.Object) (this)), @"load_scence_from_main_scence", ((DynamicObject) (egg)));
+				NotificationCenter.DefaultCenter().PostNotification(this, @"load_scence_from_main_scence", sceneParam);
 			}
 			else {
 				SignInOut_State_Machine.STATE_MACHINE = SignInOut_State_Machine.CHANGE_ACCOUNT_STATE;
-				NotificationCenter.DefaultCenter().PostNotification(((UnityEngine.Object) (this)), @"set_all_to_no_login", default(object));
+				NotificationCenter.DefaultCenter().PostNotification(this, @"set_all_to_no_login", null);
 				null_check();
-				if (GameStart_p) {
-					GameStart_p.hide_loading();
+				if (SignInOut_p) {
+					SignInOut_p.hide_loading();
 				}
 			}
 		}
@@ -557,9 +518,8 @@ public class AndroidMsgReceiver : MonoBehaviour {
 		}
 		WWW www = new WWW(_link, form);
 		while(!www.isDone && www.error == null) yield return www;
-		;
-		if (www.error != default(string)) {
-			NotificationCenter.DefaultCenter().PostNotification(((UnityEngine.Object) (this)), @"reconnect_server_show_tip", default(object));
+		if (www.error != null) {
+			NotificationCenter.DefaultCenter().PostNotification(this, @"reconnect_server_show_tip", null);
 		}
 		else {
 			string Result = UnityEngine.WWW.UnEscapeURL(www.text);
@@ -567,19 +527,19 @@ public class AndroidMsgReceiver : MonoBehaviour {
 			if (!(parsed is DynamicObject)) {
 				parsed = Boo.Lang.Runtime.RuntimeServices.Coerce(parsed, typeof(DynamicObject));
 			}
-			DynamicObject _v = (DynamicObject) parsed;
-			int _code = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Reflect.field(_v, @"code"));
+			DynamicObject response = (DynamicObject) parsed;
+			int code = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Reflect.field(response, @"code"));
 			// A nonzero code is handled the same way as a network error: the reconnect tip is
 			// shown.
-			if (_code != 0) {
-				NotificationCenter.DefaultCenter().PostNotification(((UnityEngine.Object) (this)), @"reconnect_server_show_tip", default(object));
+			if (code != 0) {
+				NotificationCenter.DefaultCenter().PostNotification(this, @"reconnect_server_show_tip", null);
 			}
 			else {
 				// On code 0 the response holds result.ucid and result.nickName, and both are read
 				// as strings.
-				GameStart_p.ios_in_91_set_openid(((object) (Reflect.field(Reflect.field(_v, @"result"), @"ucid"))).ToString());
-				SHUserInfo.UcNickName = ((object) (Reflect.field(Reflect.field(_v, @"result"), @"nickName"))).ToString();
-				NotificationCenter.DefaultCenter().PostNotification(((UnityEngine.Object) (this)), @"system_tip_show_text", Boo.Lang.Runtime.RuntimeServices.op_Addition("<s:0.042><c:ffff00>", "登陆成功"));
+				SignInOut_p.ios_in_91_set_openid(Reflect.field(Reflect.field(response, @"result"), @"ucid").ToString());
+				SHUserInfo.UcNickName = Reflect.field(Reflect.field(response, @"result"), @"nickName").ToString();
+				NotificationCenter.DefaultCenter().PostNotification(this, @"system_tip_show_text", Boo.Lang.Runtime.RuntimeServices.op_Addition("<s:0.042><c:ffff00>", "登陆成功"));
 			}
 		}
 	}
@@ -640,8 +600,7 @@ public class Android_Ask_Quit_Cancle_Btn_Clicked : MonoBehaviour {
 	/// restoring.
 	/// </summary>
 	public virtual void Update () {
-		bool tmp = ClickLayer.NowClickLayer != MyClickLayer;
-		if (tmp) {
+		if (ClickLayer.NowClickLayer != MyClickLayer) {
 			OldClickLayer = ClickLayer.NowClickLayer;
 		}
 		if (this.UpdateLayer) {
@@ -653,4 +612,3 @@ public class Android_Ask_Quit_Cancle_Btn_Clicked : MonoBehaviour {
 	}
 	
 }
-#pragma warning restore 109
