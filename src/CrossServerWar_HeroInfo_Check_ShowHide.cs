@@ -27,7 +27,6 @@ public class CrossServerWar_HeroInfo_Check_ShowHide : UnityEngine.MonoBehaviour
 
     public virtual void on_HeroInfoCheckShowClose(Notification e)
     {
-        CrossServerWar_HeroInfo_Check_ShowHide self_ = this;
         // "Show" and "Hide" share one notification; any other EventThingsName is ignored.
         if (RuntimeServices.EqualityOperator(Reflect.field(e.data, "EventThingsName"), "Show"))
         {
@@ -37,7 +36,7 @@ public class CrossServerWar_HeroInfo_Check_ShowHide : UnityEngine.MonoBehaviour
             ClickLayer.NowClickLayer = 4;
         }
         else if (RuntimeServices.EqualityOperator(Reflect.field(e.data, "EventThingsName"), "Hide"))
-            StartCoroutine(self_.distroyMyself());
+            StartCoroutine(destroyMyself());
     }
 
     /// <summary>
@@ -72,8 +71,7 @@ public class CrossServerWar_HeroInfo_Check_ShowHide : UnityEngine.MonoBehaviour
         Transform targetInfo = null;
         TextMesh textM = null;
         The_2D_Tile_Sprite_MeshUV fighterImg = null;
-        UnityEngine.Vector2 postion;
-        postion = default(UnityEngine.Vector2);
+        UnityEngine.Vector2 position = default(UnityEngine.Vector2);
         string Str = null;
         int lv = default(int);
         int i = default(int);
@@ -128,10 +126,10 @@ public class CrossServerWar_HeroInfo_Check_ShowHide : UnityEngine.MonoBehaviour
                     textM.text = "附魂等级：" + soul_type_string((string)RuntimeServices.Coerce(HxArray.getChildByIndex(asArray(fighter), 9), typeof(string)));
                 }
                 targetInfo = this.transform.Find("HeadMap0" + "/" + "Battle_Array_Hero_Info_Career");
-                postion = Battle_Array_Set_Hero_Page.get_profession_position(RuntimeServices.UnboxInt32(HxArray.getChildByIndex(asArray(fighter), 8)));
+                position = Battle_Array_Set_Hero_Page.get_profession_position(RuntimeServices.UnboxInt32(HxArray.getChildByIndex(asArray(fighter), 8)));
                 // The class icon is chosen by shifting its mesh UV to the cell returned for the
                 // profession in element 8.
-                csw_data.setMesh_UV(((Component)targetInfo).transform, (int)postion.x, (int)postion.y);
+                csw_data.setMesh_UV(targetInfo, (int)position.x, (int)position.y);
                 lv = RuntimeServices.UnboxInt32(HxArray.getChildByIndex(asArray(fighter), 3));
                 j = 0;
                 // Element 3 is the star count; stars 1..lv are switched on by child name, so a
@@ -165,12 +163,12 @@ public class CrossServerWar_HeroInfo_Check_ShowHide : UnityEngine.MonoBehaviour
             fighterImg = (The_2D_Tile_Sprite_MeshUV)this.transform.Find("HeadMap" + (i + 1) + "/" + "Battle_Array_Hero_Info_Head_Bmp").GetComponent(typeof (The_2D_Tile_Sprite_MeshUV));
             fighterImg.renderer.enabled = true;
 
-            object temp_obj1 = HxArray.getChildByIndex(asArray(fighter), 10);
+            object portraitJson = HxArray.getChildByIndex(asArray(fighter), 10);
             // Element 10 is a JSON string whose X and Y fields give the ally portrait's sprite
             // cell, unlike the lead, whose cell comes from csw_data.
-            object temp_obj3 = haxe.Json.parse((string)RuntimeServices.Coerce(temp_obj1, typeof(string)));
-            fighterImg.SpriteX = RuntimeServices.UnboxSingle(Reflect.field(temp_obj3, "X"));
-            fighterImg.SpriteY = RuntimeServices.UnboxSingle(Reflect.field(temp_obj3, "Y"));
+            object portraitCell = haxe.Json.parse((string)RuntimeServices.Coerce(portraitJson, typeof(string)));
+            fighterImg.SpriteX = RuntimeServices.UnboxSingle(Reflect.field(portraitCell, "X"));
+            fighterImg.SpriteY = RuntimeServices.UnboxSingle(Reflect.field(portraitCell, "Y"));
             fighterImg.set_mesh_uv();
             targetInfo = this.transform.Find("HeadMap" + (i + 1) + "/" + "Battle_Array_Hero_Info_Name");
             targetInfo.renderer.material = csw_data.get_text_color(RuntimeServices.UnboxInt32(HxArray.getChildByIndex(asArray(fighter), 4)));
@@ -186,11 +184,11 @@ public class CrossServerWar_HeroInfo_Check_ShowHide : UnityEngine.MonoBehaviour
                 fighterImg.renderer.enabled = true;
             }
             targetInfo = this.transform.Find("HeadMap" + (i + 1) + "/" + "Battle_Array_Hero_Info_Career");
-            postion = Battle_Array_Set_Hero_Page.get_profession_position(RuntimeServices.UnboxInt32(HxArray.getChildByIndex(asArray(fighter), 8)));
+            position = Battle_Array_Set_Hero_Page.get_profession_position(RuntimeServices.UnboxInt32(HxArray.getChildByIndex(asArray(fighter), 8)));
             // Ally class icons start hidden and are revealed here; the lead's icon is never
             // toggled.
             targetInfo.renderer.enabled = true;
-            csw_data.setMesh_UV(((Component)targetInfo).transform, (int)postion.x, (int)postion.y);
+            csw_data.setMesh_UV(targetInfo, (int)position.x, (int)position.y);
             textM = (TextMesh)this.transform.Find("HeadMap" + (i + 1) + "/" + "Battle_Array_Hero_Info_Strengthen").GetComponent(typeof (TextMesh));
             textM.text = HxArray.getChildByIndex(asArray(fighter), 5) + "";
             Str = HxArray.getChildByIndex(asArray(fighter), 5) + "";
@@ -212,7 +210,7 @@ public class CrossServerWar_HeroInfo_Check_ShowHide : UnityEngine.MonoBehaviour
         ClickLayer.NowClickLayer = 4;
     }
 
-    private IEnumerator distroyMyself()
+    private IEnumerator destroyMyself()
     {
         animation.Play("Battle_Array_Hero_Info_Page_Hide");
         // Waits the length of the hide clip, so the object is destroyed only after it finishes.
@@ -226,9 +224,8 @@ public class CrossServerWar_HeroInfo_Check_ShowHide : UnityEngine.MonoBehaviour
     /// Maps a soul key to its display name; unknown keys give null, which concatenates to an empty
     /// suffix.
     /// </summary>
-    private string soul_type_string(string Str)
+    private string soul_type_string(string str)
     {
-        string str = Str;
         if (str == "XUANWU")
         {
             return "飞廉";
@@ -270,9 +267,8 @@ public class CrossServerWar_HeroInfo_Check_ShowHide : UnityEngine.MonoBehaviour
     /// <summary>
     /// Rarity levels 1 to 6 map to colour names; anything else gives null, shown as an empty label.
     /// </summary>
-    private string get_text_color_String(int _color)
+    private string get_text_color_String(int color)
     {
-        int color = _color;
         if (color == 1)
         {
             return "绿";
