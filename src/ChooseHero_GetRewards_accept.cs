@@ -17,17 +17,17 @@ public class ChooseHero_GetRewards_accept : MonoBehaviour {
 		Reflect.setField(this.ev, "EventParam", null);
 		// Exactly five entries of init_xy are read, so the array needs at least five, each
 		// carrying ChooseHero_option_image_accept, or the cast or call fails.
-		for (int i = 0; ((i < 5) ? 1 : 0) != 0; i++) {
-			ChooseHero_option_image_accept xy = (ChooseHero_option_image_accept) ((Component) this.init_xy[i]).GetComponent("ChooseHero_option_image_accept");
+		for (int i = 0; i < 5; i++) {
+			ChooseHero_option_image_accept xy = (ChooseHero_option_image_accept) this.init_xy[i].GetComponent("ChooseHero_option_image_accept");
 			xy.reset_xy();
 			xy.slect_ani_pos1();
 			xy.set_flag(2);
 		}
 		// The event is posted only after all five options are reset, so listeners see the options
 		// back at their start state.
-		NotificationCenter.DefaultCenter().PostNotification(this, ""+("main_on_event"), this.ev);
+		NotificationCenter.DefaultCenter().PostNotification(this, "main_on_event", this.ev);
 		// The hero-change control is looked up on re_btn, not gr_btn.
-		ChooseHero_Change_PointHero change_cs = (ChooseHero_Change_PointHero) ((Component)this.re_btn).GetComponent("ChooseHero_Change_PointHero");
+		ChooseHero_Change_PointHero change_cs = (ChooseHero_Change_PointHero) this.re_btn.GetComponent("ChooseHero_Change_PointHero");
 		change_cs.reset_Start (true);
 	}
 	public virtual void  Main() {}

@@ -25,32 +25,32 @@ public class DanSoul  : MonoBehaviour {
 			return ;
 		}
 		haxe.lang.DynamicObject param = (haxe.lang.DynamicObject)(Reflect.field(e.data, "EventParam"));
-		TextMesh attackLvText = (TextMesh)(((UnityEngine.Component)(transform.Find("Attack_Lv_Title"))).GetComponent(typeof(TextMesh)));
+		TextMesh attackLvText = (TextMesh)(transform.Find("Attack_Lv_Title").GetComponent(typeof(TextMesh)));
 		attackLvText.text = RuntimeServices.op_Addition(DANHUNDENGJI, Std.@string(Reflect.field(param, "AttLv")));
-		TextMesh attackNumText = (TextMesh)(((UnityEngine.Component)(transform.Find("Attack_Progress_Num"))).GetComponent(typeof(TextMesh)));
+		TextMesh attackNumText = (TextMesh)(transform.Find("Attack_Progress_Num").GetComponent(typeof(TextMesh)));
 		// UnboxInt32 requires these fields to be numbers. The values are then passed to setScaleX
 		// as floats, so the division is not integer division.
 		int attackCur = RuntimeServices.UnboxInt32(Reflect.field(param, "AttCurExp"));
 		int attackMax = RuntimeServices.UnboxInt32(Reflect.field(param, "AttMaxExp"));
 		attackNumText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(attackCur, " / "), attackMax);
 		setScaleX(attackCur, attackMax, "Attack_Progress_Bar");
-		TextMesh defenceLvText = (TextMesh)(((UnityEngine.Component)(transform.Find("Defence_Lv_Title"))).GetComponent(typeof(TextMesh)));
+		TextMesh defenceLvText = (TextMesh)(transform.Find("Defence_Lv_Title").GetComponent(typeof(TextMesh)));
 		defenceLvText.text = RuntimeServices.op_Addition(DANHUNDENGJI, Std.@string(Reflect.field(param, "DefLv")));
-		TextMesh defenceNumText = (TextMesh)(((UnityEngine.Component)(transform.Find("Defence_Progress_Num"))).GetComponent(typeof(TextMesh)));
+		TextMesh defenceNumText = (TextMesh)(transform.Find("Defence_Progress_Num").GetComponent(typeof(TextMesh)));
 		int defenceCur = RuntimeServices.UnboxInt32(Reflect.field(param, "DefCurExp"));
 		int defenceMax = RuntimeServices.UnboxInt32(Reflect.field(param, "DefMaxExp"));
 		defenceNumText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(defenceCur, " / "), defenceMax);
 		setScaleX(defenceCur, defenceMax, "Defence_Progress_Bar");
-		TextMesh qixueLvText = (TextMesh)(((UnityEngine.Component)(transform.Find("QiXue_Lv_Title"))).GetComponent(typeof(TextMesh)));
+		TextMesh qixueLvText = (TextMesh)(transform.Find("QiXue_Lv_Title").GetComponent(typeof(TextMesh)));
 		qixueLvText.text = RuntimeServices.op_Addition(DANHUNDENGJI, Std.@string(Reflect.field(param, "QixueLv")));
-		TextMesh qixueNumText = (TextMesh)(((UnityEngine.Component)(transform.Find("QiXue_Progress_Num"))).GetComponent(typeof(TextMesh)));
+		TextMesh qixueNumText = (TextMesh)(transform.Find("QiXue_Progress_Num").GetComponent(typeof(TextMesh)));
 		int qixueCur = RuntimeServices.UnboxInt32(Reflect.field(param, "QixueCurExp"));
 		int qixueMax = RuntimeServices.UnboxInt32(Reflect.field(param, "QixueMaxExp"));
 		qixueNumText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(qixueCur, " / "), qixueMax);
 		setScaleX(qixueCur, qixueMax, "QiXue_Progress_Bar");
-		TextMesh speedLvText = (TextMesh)(((UnityEngine.Component)(transform.Find("Speed_Lv_Title"))).GetComponent(typeof(TextMesh)));
+		TextMesh speedLvText = (TextMesh)(transform.Find("Speed_Lv_Title").GetComponent(typeof(TextMesh)));
 		speedLvText.text = RuntimeServices.op_Addition(DANHUNDENGJI, Std.@string(Reflect.field(param, "SpdLv")));
-		TextMesh speedNumText = (TextMesh)(((UnityEngine.Component)(transform.Find("Speed_Progress_Num"))).GetComponent(typeof(TextMesh)));
+		TextMesh speedNumText = (TextMesh)(transform.Find("Speed_Progress_Num").GetComponent(typeof(TextMesh)));
 		int speedCur = RuntimeServices.UnboxInt32(Reflect.field(param, "SpdCurExp"));
 		int speedMax = RuntimeServices.UnboxInt32(Reflect.field(param, "SpdMaxExp"));
 		speedNumText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(speedCur, " / "), speedMax);
@@ -63,7 +63,7 @@ public class DanSoul  : MonoBehaviour {
 	public virtual void  setScaleX ( float cur , float total , string name ){
 		float scaleX = 0f;
 		float ratio = 0f;
-		The_2D_Tile_Sprite_MeshUV bar = (The_2D_Tile_Sprite_MeshUV)(((UnityEngine.Component)((transform.Find(name))))).GetComponent("The_2D_Tile_Sprite_MeshUV");
+		The_2D_Tile_Sprite_MeshUV bar = (The_2D_Tile_Sprite_MeshUV)transform.Find(name).GetComponent("The_2D_Tile_Sprite_MeshUV");
 		// A zero total leaves ratio at 0 and shows an empty bar without dividing by zero.
 		if ((total != 0)) {
 			ratio = (cur / total);

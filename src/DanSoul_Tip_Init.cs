@@ -11,7 +11,7 @@ public class DanSoul_Tip_Init  : MonoBehaviour {
 		if (RuntimeServices.EqualityOperator(thingsName, "ShowTips")) {
 			// Std.string turns any EventParam, including null, into text.
 			string tipText = Std.@string(Reflect.field(e.data, "EventParam"));
-			ColorTextMain tipLabel = (ColorTextMain)(((UnityEngine.Component)(transform.Find("DanSoul_Des_instruct_equip_drug_tips"))).GetComponent("ColorTextMain"));
+			ColorTextMain tipLabel = (ColorTextMain)(transform.Find("DanSoul_Des_instruct_equip_drug_tips").GetComponent("ColorTextMain"));
 			tipLabel.change_text(tipText);
 			// Layer 2 puts the tip above the window, which uses layer 1. TipHide resets it to 1.
 			ClickLayer.NowClickLayer = 2;
